@@ -25,7 +25,6 @@ namespace UnityEngine
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 		public override bool Equals(object inOther) { return inOther is Vector3 && this == (Vector3)inOther; }
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2; }
-		public override string ToString() { return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")"; }
 
 		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
@@ -182,6 +181,5 @@ namespace UnityEngine
 		/// The upper bound is left out, as in Unity's integer Range.
 		/// </summary>
 		public static int Range(int inMin, int inMax) { return inMax > inMin ? sRandom.Next(inMin, inMax) : inMin; }
-		public static float Range(float inMin, float inMax) { return inMin + (float)sRandom.NextDouble() * (inMax - inMin); }
 	}
 }
