@@ -49,7 +49,7 @@ namespace UnityEngine
 				if (value != null) { value.mChildren.Add(this); }
 				position = pos;
 				rotation = rot;
-				if (wasActive && !gameObject.activeInHierarchy) { StandIn.Sleep(gameObject); } else { StandIn.Wake(gameObject); }
+				if (wasActive && !gameObject.activeInHierarchy) { StandIn.Sleep(gameObject); } else if (!wasActive) { StandIn.Wake(gameObject); }
 			}
 		}
 
@@ -251,7 +251,7 @@ namespace UnityEngine
 
 		private static IEnumerable<T> Live<T>() where T : Component
 		{
-			return sObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.mComponents.OfType<T>());
+			return Object.FindObjectsOfType(typeof(T)).Cast<T>();
 		}
 
 		internal static IEnumerable<GameObject> Hierarchy(GameObject inRoot)
