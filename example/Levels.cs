@@ -133,7 +133,7 @@ public static class Levels
 		Make("UpperRight", boundry, 6f, 4f);
 		boundry.AddComponent<Boundry>();
 
-		float[] spawns = { -5f, -3f, 5f, 3f, 5f, -3f, -5f, 3f, 0f, -3.5f };
+		float[] spawns = { -7f, -3f, 7f, 3f, 7f, -3f, -7f, 3f, 0f, 5f };
 		for (int i = 0; i < spawns.Length; i += 2)
 		{
 			Spawn spawn = Make("Spawn", null, spawns[i], spawns[i + 1]).AddComponent<Spawn>();

@@ -143,7 +143,8 @@ public class Parts : Play
 		tk2dStaticSpriteBatcher batcher = saved.transform.FindChild("Ground").GetComponent<tk2dStaticSpriteBatcher>();
 		Assert.Equal(new[] { 5, 6 }, batcher.batchedSprites.Select(s => s.spriteId));
 		Assert.Equal(1f, batcher.batchedSprites[1].relativeMatrix.m13);
-		Object.Instantiate(saved.gameObject);
-		Assert.Equal(3, Child(batcher, "Col").GetComponent<MeshCollider>().sharedMesh.vertices.Length);
+		GameObject copy = Object.Instantiate(saved.gameObject) as GameObject;
+		Assert.Equal(3, copy.transform.FindChild("Ground/Col").GetComponent<MeshCollider>().sharedMesh.vertices.Length);
+		Assert.Null(Child(batcher, "Col").GetComponent<MeshCollider>());
 	}
 }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -26,13 +27,19 @@ public class Round : Play
 		StandIn.Press(KeyCode.S);
 		StandIn.Step();
 		Assert.True(File.Exists("screenshot1.png"));
+		Assert.Equal(1, Captures());
 		StandIn.Run(1.1f);
 		StandIn.Press(KeyCode.S);
 		StandIn.Step();
 		Assert.True(File.Exists("screenshot2.png"));
-		Assert.Contains("NoScreenShot: Captured", mOut.ToString());
+		Assert.Equal(2, Captures());
 		File.Delete("screenshot1.png");
 		File.Delete("screenshot2.png");
+	}
+
+	private int Captures()
+	{
+		return mOut.ToString().Split("NoScreenShot: Captured").Length - 1;
 	}
 
 	[Fact]
@@ -61,26 +68,25 @@ public class Round : Play
 		Assert.Equal(2, Enemies());
 		foreach (Bounce ninja in Object.FindObjectsOfType(typeof(Bounce)))
 		{
-			Assert.InRange(ninja.transform.position.x, -5.5f, 5.5f);
+			// Each in play has come from a spawn outside, heading in.
+			Assert.True(Vector3.Dot(ninja.transform.position, ninja.rigidbody.velocity) < 0f);
 		}
 	}
 
 	[Fact]
-	public void AnArrowPointsAtANinjaOutsideTheArea()
+	public void NewNinjasShowAnArrowAtTheEdgeWhileTheyComeIn()
 	{
 		Main();
-		GameObject easy = Ninja("Easy", 0f, 0f);
-		easy.SetActive(false);
-		easy.transform.position = new Vector3(-8f, 1f, 0f);
-		easy.SetActive(true);
-		StandIn.Step();
-		Transform marker = Find<Transform>("Offscreen(Clone)");
-		Assert.Equal(new Vector3(-6f, 1f, -1f), marker.position);
-		Assert.True(Child(marker, "Left").activeSelf);
-		Assert.False(Child(marker, "Up").activeSelf);
-		easy.transform.position = Vector3.zero;
-		StandIn.Step();
-		Assert.False(marker.gameObject.activeSelf);
+		Transform[] markers = Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Where(t => t.name == "Offscreen(Clone)").OrderBy(t => t.position.x).ToArray();
+		Assert.Equal(2, markers.Length);
+		Assert.Equal(new Vector3(-6f, Find<Transform>("Disappear(Clone)").position.y, -1f), markers[0].position);
+		Assert.True(Child(markers[0], "Left").activeSelf);
+		Assert.Equal(new Vector3(6f, Find<Transform>("Easy(Clone)").position.y, -1f), markers[1].position);
+		Assert.True(Child(markers[1], "Right").activeSelf);
+		Assert.False(Child(markers[1], "Up").activeSelf);
+		StandIn.Run(1f);
+		Assert.False(markers[0].gameObject.activeSelf);
+		Assert.False(markers[1].gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -90,6 +90,7 @@ namespace UnityEngine
 		internal static double sTime;
 		internal static int sFrame;
 		internal static string sPendingLevel;
+		private static bool sIsLevelLoaded;
 		private static List<KeyValuePair<string, Action>> sLevels = new List<KeyValuePair<string, Action>>();
 		private static HashSet<Tuple<Collider, Collider>> sOverlaps = new HashSet<Tuple<Collider, Collider>>();
 
@@ -103,6 +104,7 @@ namespace UnityEngine
 			sTime = 0;
 			sFrame = 0;
 			sPendingLevel = null;
+			sIsLevelLoaded = false;
 			Input.sKeys.Clear();
 			Input.sIsClicked = false;
 			PlayerPrefs.sValues = new Dictionary<string, int>();
@@ -196,7 +198,12 @@ namespace UnityEngine
 			foreach (GameObject go in sObjects.Where(g => g.transform.mParent == null && !g.mIsKept).ToArray()) { Object.DestroyImmediate(go); }
 			Debug.Log("Level: " + sLevels[index].Key);
 			Build(sLevels[index].Value);
-			foreach (GameObject go in sObjects.Where(g => g.mIsKept).SelectMany(Hierarchy).ToArray()) { Send(go, "OnLevelWasLoaded", index); }
+			// The first level of a run is Unity's start-up scene, which sends no OnLevelWasLoaded.
+			if (sIsLevelLoaded)
+			{
+				foreach (GameObject go in sObjects.Where(g => g.mIsKept).SelectMany(Hierarchy).ToArray()) { Send(go, "OnLevelWasLoaded", index); }
+			}
+			sIsLevelLoaded = true;
 		}
 
 		// Active, enabled spheres that start to overlap: each gets OnTriggerEnter(other), on its own
