@@ -22,7 +22,7 @@ public class NoScreenShot : MonoBehaviour {
 		mCount++;
 		// The count rises before capture, so the first file is screenshot1.png, written at twice
 		// the screen size.
-		Application.CaptureScreenshot(mName + mCount + ".png",2);
+		Application.CaptureScreenshot(System.IO.Path.Combine(mDir, mName + mCount + ".png"),2);
 		Debug.Log("NoScreenShot: Captured");
 	}
 	

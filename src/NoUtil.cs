@@ -88,9 +88,11 @@ public class NoUtil {
 	{
 		string str =  inFloat.ToString();
 		
-		if (str.Contains(".") && str.IndexOf('.') + inDecimalPlaces < str.Length)
+		// The cut keeps the '.' and the requested digits; with no digits the '.' goes too.
+		int cut = str.IndexOf('.') + (inDecimalPlaces > 0 ? inDecimalPlaces + 1 : 0);
+		if (str.Contains(".") && cut < str.Length)
 		{
-			str = str.Remove(str.IndexOf('.') + inDecimalPlaces);
+			str = str.Remove(cut);
 		}
 		
 		return str;

@@ -22,6 +22,7 @@ public class Helpers : Play
 	public void NoUtilRulesHoldOnTheirNamedCases()
 	{
 		Assert.Equal("1", NoUtil.GetFloatString(1.99f, 0));
+		Assert.Equal("1.23", NoUtil.GetFloatString(1.2345f, 2));
 		Assert.Equal("12", NoUtil.GetFloatString(12f, 2));
 		Assert.Equal(256, NoUtil.GetMask(8));
 		Assert.Equal(~256, NoUtil.GetMaskInverse(256));
