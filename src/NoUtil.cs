@@ -49,7 +49,7 @@ public class NoUtil {
 				{
 					a = inColors[i - 1];
 					b = inColors[i];
-					lerp = (inPercent - colorSpaceWidth * i) / colorSpaceWidth;
+					lerp = (inPercent - colorSpaceWidth * (i - 1)) / colorSpaceWidth;
 					break;
 				}
 				a = inColors[i];

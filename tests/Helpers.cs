@@ -16,6 +16,7 @@ public class Helpers : Play
 		Assert.Equal(0.5f, NoUtil.GetColor(colors, 0.25f).g, 3);
 		Assert.Equal(colors[0], NoUtil.GetColor(colors, -1f));
 		Assert.Equal(colors[2], NoUtil.GetColor(colors, 1f));
+		Assert.Equal(colors[2], NoUtil.GetColor(colors, 1.2f));
 	}
 
 	[Fact]
