@@ -25,8 +25,8 @@ public class Streak : MonoBehaviour
 		mStartSprite.gameObject.SetActive(false);
 		mTailSprite.gameObject.SetActive(false);
 		
-		// The fade lasts 0.4 s, the same as FistAnimations.kPunchTime.
-		mTime = 0.40f;
+		// The fade lasts as long as a punch.
+		mTime = FistAnimations.kPunchTime;
 		
 		// The first strike measures its distance from the spawn position.
 		mLastPos = transform.position;
