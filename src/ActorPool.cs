@@ -64,8 +64,6 @@ public class ActorPool : MonoBehaviour {
 	/// </summary>
 	public GameObject GetActor()
 	{
-		GameObject toReturn = null;
-		
 		for (int i = 0; i < mGameObjects.Length; i++)
 		{
 			if (!mGameObjects[i].activeInHierarchy)
@@ -74,6 +72,6 @@ public class ActorPool : MonoBehaviour {
 			}
 		}
 		
-		return toReturn;
+		return null;
 	}
 }

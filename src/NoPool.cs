@@ -46,8 +46,7 @@ public class NoPool : MonoBehaviour {
 		
 		GameObject go = null;
 		List<NoPoolInstance> inactiveList = mInactiveTable[inPrefabName] as List<NoPoolInstance>;
-		List<NoPoolInstance> activeList = mActiveTable[inPrefabName] as List<NoPoolInstance>;
-		object prefab = mPrefabsTable[inPrefabName] as UnityEngine.Object;
+		UnityEngine.Object prefab = mPrefabsTable[inPrefabName] as UnityEngine.Object;
 		
 		if (inactiveList.Count > 0)
 		{
@@ -61,7 +60,7 @@ public class NoPool : MonoBehaviour {
 			{
 				 // Instantiate puts the new instance in the inactive list, so MoveToActiveList
 				 // below finds it there.
-				 go = Instantiate(prefab as UnityEngine.Object);
+				 go = Instantiate(prefab);
 			}else
 			{
 				return null;
@@ -139,7 +138,7 @@ public class NoPool : MonoBehaviour {
 				// Instantiate.
 				for (int j = 0; j < noPoolInstance.mInstanceCount; j++)
 				{
-					GameObject prefabClone = Instantiate(prefabs[i]) as GameObject;
+					Instantiate(prefabs[i]);
 				}
 			}
 		}

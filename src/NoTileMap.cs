@@ -124,9 +124,6 @@ public class NoTileMap : MonoBehaviour {
 				}
 			}
 			if (strIndex != 0){go.name = go.name.Remove(strIndex, go.name.Length - strIndex);}
-			
-			tk2dRuntime.TileMap.TileInfo tileInfo = tileMap.GetTileInfoForTileId(tileMap.GetTile(p.x,p.y,p.layer));
-
 		}
 		
 		mMeshColliderInfos = new List<MeshColliderInfo>();
@@ -153,7 +150,7 @@ public class NoTileMap : MonoBehaviour {
 				if (count > 0)
 				{
 					go = new GameObject(tileMap.Layers[i].gameObject.name);
-					Vector3 pos = tileMap.transform.position;
+					Vector3 pos;
 					go.transform.position = tileMap.Layers[i].gameObject.transform.position;
 					
 					go.transform.parent = t;

@@ -176,9 +176,7 @@ public class NoUtil {
 			return Vector3.down;
 		}
 		
-		Vector3 down;
-		down = new Vector3();
-		down = Vector3.Cross(inGroundUp, Vector3.down);
+		Vector3 down = Vector3.Cross(inGroundUp, Vector3.down);
 		down = Vector3.Cross(down, inGroundUp);
 		down = Vector3.Normalize(down);
 		

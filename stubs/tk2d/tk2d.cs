@@ -37,9 +37,6 @@ public class tk2dTileMap : MonoBehaviour
 {
 	public class TilemapPrefabInstance
 	{
-		public int x;
-		public int y;
-		public int layer;
 		public GameObject instance;
 	}
 	
@@ -72,14 +69,6 @@ public class tk2dTileMap : MonoBehaviour
 	public Vector3 GetTilePosition(int x, int y)
 	{
 		return new Vector3(x, y, 0f);
-	}
-	
-	/// <summary>
-	/// No tile carries extra info here.
-	/// </summary>
-	public tk2dRuntime.TileMap.TileInfo GetTileInfoForTileId(int tileId)
-	{
-		return null;
 	}
 }
 
@@ -121,10 +110,6 @@ public class tk2dBatchedSprite
 
 namespace tk2dRuntime.TileMap
 {
-	public class TileInfo
-	{
-	}
-	
 	public class Layer
 	{
 		public GameObject gameObject;
