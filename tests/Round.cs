@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The jobs of a round, through the levels as the start builds them.
+/// What a round does, through the levels as the start builds them.
 /// </summary>
 public class Round : Play
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules the round's jobs rest on: the area, bouncing, hit points, full pools, messages.
+/// The rules a round rests on: the area, bouncing, hit points, full pools, messages.
 /// </summary>
 public class Rules : Play
 {
